@@ -20,7 +20,39 @@ public class MainMenuClickListeners : MonoBehaviour {
 
         mAudioScript = GameObject.Find ("HudCamera").GetComponent<AudioScript>();
         mAudioScript.playMusic (-1);
+
+        Sound.GetComponent<DialogButton>().TouchDown_Click_Event += SoundClickListener;
+        Sound.GetComponent<DialogButton>().TouchUp_Click_Event += SoundUpClickListener;
+        Play.GetComponent<DialogButton>().TouchDown_Click_Event += PlayClickListener;
+        Play.GetComponent<DialogButton>().TouchUp_Click_Event += PlayUpClickListener;
+        RateUs.GetComponent<DialogButton>().TouchDown_Click_Event += RateUsClickListener;
+        RateUs.GetComponent<DialogButton>().TouchUp_Click_Event += RateUsUpClickListener;
+        MoreApps.GetComponent<DialogButton>().TouchDown_Click_Event += MoreAppsClickListener;
+        MoreApps.GetComponent<DialogButton>().TouchUp_Click_Event += MoreAppsUpClickListener;
     }
+
+    void SoundClickListener(GameObject sender)
+    {
+        mAudioScript.playButtonClickSound();
+    }
+
+    void SoundUpClickListener(GameObject sender)
+    {
+        // With sounds off playMusic stops the music; with them on again it plays it.
+        StaticVariables.soundsEnabled = !StaticVariables.soundsEnabled;
+        mAudioScript.playMusic (-1);
+    }
+
+    void PlayClickListener(GameObject sender)
+    {
+        mAudioScript.playButtonClickSound();
+    }
+
+    void PlayUpClickListener(GameObject sender)
+    {
+        Application.LoadLevel("ModeSelection");
+    }
+
     void RateUsClickListener(GameObject sender)
     {
         mAudioScript.playButtonClickSound();

@@ -31,8 +31,8 @@ public static class Program
 		FieldInfo flag = typeof (StaticVariables).GetField (name, BindingFlags.Public | BindingFlags.Static);
 		switch (command)
 		{
-			case "tap" when GameObject.Find (name) != null:
-				Engine.Touch (GameObject.Find (name));
+			case "tap" when GameObject.Find (name) is GameObject touched:
+				Engine.Touch (touched);
 				Engine.Frame (FrameTime);
 				break;
 			case "key" when Enum.TryParse (name, out KeyCode key):

@@ -183,8 +183,7 @@ public class MainScript : MonoBehaviour {
 			targetTime -= Time.deltaTime;
 		}
 
-		string tempTime = ToHourseMinutesSeconds (targetTime);
-		TimeText.text = tempTime;
+		TimeText.text = ToHourseMinutesSeconds (targetTime);
 
 		// Clamped so the time-out branch below triggers and the display stays at zero.
 		if (targetTime <= 0.0f)
